@@ -46,12 +46,12 @@ namespace Munka {
                     switch (XR1.NodeType) {
                         case XmlNodeType.Element:
                             // Node and Value share the index LineNumber, which moves on at every
-                            // text node. A name and a text pair up only when both are recorded for
-                            // the same index.
-                            if (isErrorMessage)
-                                Node[LineNumber] = XR1.Name;
+                            // text node. A message element sets the flag first, so its own name
+                            // is recorded at the index where its text follows.
                             if (XR1.Name == "ErrorTitle" || XR1.Name == "MissingWorkName" || XR1.Name == "UnexceptedError")
                                 isErrorMessage = true;
+                            if (isErrorMessage)
+                                Node[LineNumber] = XR1.Name;
                             break;
                         case XmlNodeType.Text:
                             if (isErrorMessage)
