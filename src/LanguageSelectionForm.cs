@@ -140,7 +140,7 @@ namespace Munka {
         /// <summary>
         /// Maps a list name to a file ID. Any unknown name falls back to EN.
         /// </summary>
-        private string LoadLanguage(string Language) {
+        public static string LoadLanguage(string Language) {
             string LanguageID = "";
             switch (Language) {
                 case "Magyar":
