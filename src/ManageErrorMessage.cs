@@ -71,6 +71,7 @@ namespace Munka {
                             break;
                     }
                 }
+                XR1.Close();
                 // Only indexes whose recorded name is one of the three message names add a text.
                 for (int i = 0; i < LineNumber; i++) {
                     switch (Node[i]) {
@@ -87,7 +88,7 @@ namespace Munka {
                 }
             }
             else
-                new FileNotFoundException();
+                throw new FileNotFoundException();
         }
 
         /// <summary>
