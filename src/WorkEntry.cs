@@ -8,8 +8,7 @@ namespace Munka
 	public struct WorkEntry : IEquatable<WorkEntry>
 	{
 		/// <summary>
-		/// Equality uses only this flag: any two entries built with the constructor are equal,
-		/// whatever their times or names. Only default(WorkEntry), where it is 0, differs.
+		/// Set by the constructor. Equality and hashing use the entry's fields, not this flag.
 		/// </summary>
 		private int member;
 		public DateTime StartTime;
@@ -36,14 +35,13 @@ namespace Munka
 		
 		public bool Equals(WorkEntry other)
 		{
-			return member.Equals(other.member);
+			return StartTime == other.StartTime && EndTime == other.EndTime && WorkTime == other.WorkTime
+				&& WorkName == other.WorkName && WorkDescription == other.WorkDescription;
 		}
 		
 		public override int GetHashCode()
 		{
-			// Every constructed entry hashes the same, so hash-based collections put them all in
-			// one bucket.
-			return member.GetHashCode();
+			return StartTime.GetHashCode() ^ WorkTime.GetHashCode() ^ (WorkName ?? "").GetHashCode();
 		}
 		
 		public static bool operator ==(WorkEntry left, WorkEntry right)

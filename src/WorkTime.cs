@@ -8,8 +8,7 @@ namespace Munka
 	public struct WorkTime : IEquatable<WorkTime>
 	{
 		/// <summary>
-		/// Equality and hashing read only this flag, so any two constructed values are equal
-		/// regardless of name or seconds; only default(WorkTime) has it at 0.
+		/// Set by the constructor. Equality and hashing use the name and the seconds, not this flag.
 		/// </summary>
 		private int member;
 		public string WorkName;
@@ -30,12 +29,12 @@ namespace Munka
 		
 		public bool Equals(WorkTime other)
 		{
-			return member.Equals(other.member);
+			return WorkName == other.WorkName && WorkTimeInSecond == other.WorkTimeInSecond;
 		}
 		
 		public override int GetHashCode()
 		{
-			return member.GetHashCode();
+			return (WorkName ?? "").GetHashCode() ^ WorkTimeInSecond.GetHashCode();
 		}
 		
 		public static bool operator ==(WorkTime left, WorkTime right)
