@@ -40,6 +40,7 @@ namespace Munka.Tests
 			Assert.AreEqual(doc.DocumentElement["ErrorTitle"].InnerText, mem.GetMessages(ManageErrorMessage.ErrorTitle));
 			Assert.AreEqual(doc.DocumentElement["MissingWorkName"].InnerText, mem.GetMessages(ManageErrorMessage.MissingWorkName));
 			Assert.AreEqual(doc.DocumentElement["UnexceptedError"].InnerText, mem.GetMessages(ManageErrorMessage.UnexceptedError));
+			Assert.Throws<FileNotFoundException>(delegate { new ManageErrorMessage("NoSuchMessages.xml"); });
 		}
 		
 		[Test]
@@ -84,6 +85,17 @@ namespace Munka.Tests
 			Assert.Throws<FileNotFoundException>(delegate { new ManageData().GenerateReport(day); });
 			WriteDay(day);
 			Assert.Throws<InvalidDataException>(delegate { new ManageData().GenerateReport(day); });
+		}
+		
+		[Test]
+		public void WorkEntriesAndWorkTimesCompareByTheirFields()
+		{
+			DateTime start = new DateTime(2026, 3, 5, 8, 0, 0);
+			WorkEntry coding = new WorkEntry(start, start.AddHours(1), 3600, "Coding", "parser");
+			Assert.AreEqual(new WorkEntry(start, start.AddHours(1), 3600, "Coding", "parser"), coding);
+			Assert.AreNotEqual(new WorkEntry(start, start.AddHours(1), 3600, "Meeting", ""), coding);
+			Assert.IsTrue(new WorkTime("Coding", 60) == new WorkTime("Coding", 60));
+			Assert.IsTrue(new WorkTime("Coding", 60) != new WorkTime("Meeting", 60));
 		}
 		
 		[Test]
