@@ -22,7 +22,7 @@ namespace Munka {
         protected bool LoadFromXML(string FileName) {
             SearchExpressions = new List<LanguageItem>();
             string FirstColumn = "";
-            string SecondColumnn = "";
+            string SecondColumn = "";
             string ThirdColumn = "";
 
             if (File.Exists(FileName)) {
@@ -37,22 +37,20 @@ namespace Munka {
                         // The names at depths 0 and 1 are remembered so that each depth-2 element
                         // gets its full path.
                         if (TempXR.Depth == 0) { FirstColumn = TempXR.Name; }
-                        if (TempXR.Depth == 1) { SecondColumnn = TempXR.Name; }
+                        if (TempXR.Depth == 1) { SecondColumn = TempXR.Name; }
                         if (TempXR.Depth == 2) {
                             ThirdColumn = TempXR.Name;
                         }
                         if (TempXR.Depth == 2) {
                             LanguageItem t = new LanguageItem();
-                            t.Path = string.Format("/{0}/{1}/{2}", FirstColumn, SecondColumnn, ThirdColumn);
+                            t.Path = string.Format("/{0}/{1}/{2}", FirstColumn, SecondColumn, ThirdColumn);
                             t.Value = "";
                             SearchExpressions.Add(t);
                         }
                     }
                 }
 
-                LanguageItem li;
-                foreach (LanguageItem li_loopVariable in SearchExpressions) {
-                    li = li_loopVariable;
+                foreach (LanguageItem li in SearchExpressions) {
                     XmlTextReader DocReader = new XmlTextReader(FileName);
                     DocReader.XmlResolver = null;
                     // The document is read again for every path.
@@ -99,8 +97,7 @@ namespace Munka {
         public string GetValueByPath(string col1, string col2, string col3) {
             // For example, ("LanguagePack", "ShowReportForm", "title") looks up
             // "/LanguagePack/ShowReportForm/title".
-            string value = GetValueByPath(string.Format("/{0}/{1}/{2}", col1, col2, col3));
-            return value;
+            return GetValueByPath(string.Format("/{0}/{1}/{2}", col1, col2, col3));
         }
     }
 }
