@@ -36,8 +36,7 @@ namespace Munka {
         /// the call.
         /// </summary>
         public string GenerateReport() {
-            string Rtxt = GenerateReport(DateTime.Now);
-            return Rtxt;
+            return GenerateReport(DateTime.Now);
         }
         /// <summary>
         /// Reads Datas\Day.&lt;yyyyMMdd&gt;.xml under the current directory. A missing file throws
@@ -159,7 +158,6 @@ namespace Munka {
         /// </summary>
         public void SaveWorkList() {
             string FileName = string.Format("{0}\\Datas\\Day.{1}{2:00}{3:00}.xml", Environment.CurrentDirectory, DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
-            string SchemaFile = string.Format("{0}\\Datas\\WorkDatas.xsd", Environment.CurrentDirectory, DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             tbl.WriteXml(FileName);
         }
         /// <summary>
